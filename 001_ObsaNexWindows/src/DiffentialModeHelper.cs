@@ -1,5 +1,3 @@
-using ObsaNex.Core.GTU.GPS.Differential;
-
 namespace ObsaNex.Windows
 {
     public class DiffentialModeHelper

@@ -50,7 +50,7 @@ namespace ObsaNex.Windows
                             color = GeoColor.FromArgb(myClass.DefaultColor.A, myClass.DefaultColor.R, myClass.DefaultColor.G, myClass.DefaultColor.B);
                             // Only point classes set a size. The radius is truncated to an int, so
                             // a radius of 0.6 gives 0 and keeps the default 10.
-                            if (myClass.Type == ClassType.POINT)
+                            if (myClass.Type == IxtadorShapeType.Point)
                                 if ((int)((fdiClass_Point)myClass).Rayon > 0)
                                     symbolSize = (int)((fdiClass_Point)myClass).Rayon;
                             break;
@@ -60,7 +60,7 @@ namespace ObsaNex.Windows
                 // Shape types other than point, line and surface create no layer.
                 switch((int)cls.shapeType)
                 {
-                    case (int)IxtadorShapeType.gsPOINT:
+                    case (int)IxtadorShapeType.Point:
                         InMemoryFeatureLayer pointLayer = new InMemoryFeatureLayer();
                          pointLayer.IsVisible = true;
 
@@ -100,7 +100,7 @@ namespace ObsaNex.Windows
                         pointLayer.FeatureSource.Projection = projection;
                         break;
 
-                    case (int)IxtadorShapeType.gsLINE:
+                    case (int)IxtadorShapeType.Line:
                         InMemoryFeatureLayer lineLayer = new InMemoryFeatureLayer();
                         
                         lineLayer.IsVisible = true;
@@ -150,7 +150,7 @@ namespace ObsaNex.Windows
                         lineLayer.FeatureSource.Projection = projection;
                         break;
 
-                    case (int)IxtadorShapeType.gsSURFACE:
+                    case (int)IxtadorShapeType.Area:
                         InMemoryFeatureLayer polygonLayer = new InMemoryFeatureLayer();
 
                         polygonLayer.IsVisible = true;

@@ -4,7 +4,6 @@ using MapSuite;
 using MapSuite.Projection.Custom;
 
 using DevExpress.XtraEditors;
-using MapSuite.Linfit;
 
 namespace ObsaNex.Windows
 {

@@ -15,6 +15,7 @@ using Ixtador.Tools;
 using MapSuite.Projection.Custom;
 using ThinkGeo.MapSuite.Core;
 using ThinkGeo.MapSuite.DesktopEdition;
+using CadDumper;
 
 namespace ObsaNex.Windows
 {
@@ -216,7 +217,7 @@ namespace ObsaNex.Windows
                         case IxtadorShapeType.Line:
                             m_ae = new agiEntity(new ao_polyline());
                             break;
-                        case IxtadorShapeType.Surface:
+                        case IxtadorShapeType.Area:
                             m_ae = new agiEntity(new ao_polygon());
                             break;
                         default:
@@ -307,7 +308,7 @@ namespace ObsaNex.Windows
                                         bModified = true;
                                     }
                                     break;
-                                case IxtadorShapeType.Surface:
+                                case IxtadorShapeType.Area:
                                     if (m_ae.objGeo.sommet.Count > 2)
                                     {
                                         SoundHelper.Play(SoundHelper.SoundType.FinSurface);

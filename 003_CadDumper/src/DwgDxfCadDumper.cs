@@ -6,7 +6,6 @@ using Teigha.Core;
 using Teigha.TD;
 using System.Collections.ObjectModel;
 using System.Windows;
-using System.Windows.Media.Imaging;
 
 namespace CadDumper
 {

@@ -5,29 +5,6 @@ using System.Text.RegularExpressions;
 
 namespace Ixtador.Tools
 {
-    /// <summary>
-    /// SerialNumber field possiblities 
-    /// for a given shell
-    /// </summary>
-    public enum SNKeyLength
-    {
-
-        /// <summary>
-        /// 5 chars + - + 5 chars + - + 5 chars = 15
-        /// </summary>
-        SN15 = 5,
-
-        SN20 = 6,
-
-        SN25 = 7,
-
-        /// <summary>
-        /// 6 x 5 chars separated by - = 30
-        /// </summary>
-        SN30 = 10,
-
-    }
-
     public static class SerialNumber
     {
         /// <summary>

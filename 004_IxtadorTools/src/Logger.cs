@@ -240,9 +240,7 @@ namespace Ixtador.Tools
         {
             // "logs\tool.txt" becomes "logs\tool-" plus today's date as yyyyMMdd plus ".log". The
             // original extension is always replaced by ".log".
-            string fileName = Path.Combine(Path.GetDirectoryName(m_FileName), string.Format("{0}-{1}.log", Path.GetFileNameWithoutExtension(m_FileName), DateTime.Now.ToString("yyyyMMdd")));
-
-            return fileName.Replace('/', '-');
+            return Path.Combine(Path.GetDirectoryName(m_FileName), string.Format("{0}-{1}.log", Path.GetFileNameWithoutExtension(m_FileName), DateTime.Now.ToString("yyyyMMdd")).Replace('/', '-'));
         }
         
         private static void _AddLogToBox(string s)

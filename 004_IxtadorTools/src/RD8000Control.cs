@@ -185,6 +185,8 @@ namespace Ixtador.Tools
                     theSerialPort.PortName = String.Format("COM{0}", serialPort);
                     theSerialPort.BaudRate = speed;
                     theSerialPort.Open();
+                    if (Type.GetType("Mono.Runtime") != null) // Mono ne déclenche jamais DataReceived
+                        new Thread(() => { while (theSerialPort.IsOpen) { theSerialPort_DataReceived(theSerialPort, null); Thread.Sleep(50); } }) { IsBackground = true }.Start();
                 }
             }
             catch (Exception ex)
