@@ -8,9 +8,9 @@ using DevExpress.XtraEditors;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarButtonStyle { Default, DropDown, Check, CheckDropDown }
+    public enum BarButtonStyle { Default, Check }
 
-    public enum BarItemLinkAlignment { Default, Left, Right }
+    public enum BarItemLinkAlignment { Default, Right }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
@@ -132,7 +132,7 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum RibbonControlStyle { Default, Office2007, Office2010, MacOffice, Office2013 }
+    public enum RibbonControlStyle { Default, MacOffice }
 
     public class RibbonForm : XtraForm
     {

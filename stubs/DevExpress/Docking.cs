@@ -10,7 +10,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraBars.Docking
 {
-    public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
+    public enum DockingStyle { Float, Right, Fill }
 
     public class DockingOptions
     {
@@ -54,16 +54,11 @@ namespace DevExpress.XtraBars.Docking
             set { m_Dock = value; PlaceInParent(); }
         }
 
-        private bool IsContainer => Controls.OfType<DockPanel>().Any();
-
         private void PlaceInParent()
         {
             base.Dock = Parent is DockPanel ? DockStyle.None
                 : m_Dock == DockingStyle.Fill ? DockStyle.Fill
-                : m_Dock == DockingStyle.Right ? DockStyle.Right
-                : m_Dock == DockingStyle.Left ? DockStyle.Left
-                : m_Dock == DockingStyle.Top ? DockStyle.Top
-                : m_Dock == DockingStyle.Bottom ? DockStyle.Bottom : DockStyle.None;
+                : m_Dock == DockingStyle.Right ? DockStyle.Right : DockStyle.None;
         }
 
         protected override void OnParentChanged(EventArgs e)
@@ -93,7 +88,7 @@ namespace DevExpress.XtraBars.Docking
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (IsContainer)
+            if (Controls.OfType<DockPanel>().Any())
                 return;
             Rectangle caption = new Rectangle(0, 0, Width, CaptionHeight);
             e.Graphics.FillRectangle(SystemBrushes.ActiveCaption, caption);

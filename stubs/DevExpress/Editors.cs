@@ -91,7 +91,6 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemButtonEdit Properties { get; }
 
-        [Browsable(true)]
         public override string Text { get => m_Text.Text; set => m_Text.Text = value; }
 
         public object EditValue { get => Text; set => Text = Convert.ToString(value); }
@@ -162,13 +161,13 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { Default, NoBorder }
 
-    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
+    public enum PictureSizeMode { Clip, Stretch, Zoom }
 
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum TextEditStyles { Standard, HideTextEditor }
 
-    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Plus, Minus, Redo, Undo, Delete, Search, Clear, Separator, DropDown, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft }
+    public enum ButtonPredefines { Ellipsis, Combo }
 
     public class EditorButton
     {
@@ -215,7 +214,7 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+    public enum MaskType { None, RegEx }
 
     // Kept only: input is not restricted by the mask.
     public class MaskProperties

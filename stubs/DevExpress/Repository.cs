@@ -52,7 +52,7 @@ namespace DevExpress.XtraEditors.Repository
             set
             {
                 m_SizeMode = value;
-                ((PictureBox)Owner).SizeMode = value == PictureSizeMode.Zoom || value == PictureSizeMode.Squeeze ? PictureBoxSizeMode.Zoom
+                ((PictureBox)Owner).SizeMode = value == PictureSizeMode.Zoom ? PictureBoxSizeMode.Zoom
                     : value == PictureSizeMode.Clip ? PictureBoxSizeMode.Normal : PictureBoxSizeMode.StretchImage;
             }
         }

@@ -11,9 +11,9 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraVerticalGrid
 {
-    public enum LayoutViewStyle { BandsView, SingleRecordView, MultiRecordView }
+    public enum LayoutViewStyle { BandsView, SingleRecordView }
 
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
+    public enum ShowButtonModeEnum { Default }
 
     public class RowProperties
     {
