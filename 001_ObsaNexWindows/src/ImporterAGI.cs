@@ -235,7 +235,7 @@ namespace ObsaNex.Windows
                     // decimal.
                     PolygonShape line = (sender as InMemoryFeatureSource).InternalFeatures[e.Id].GetShape() as PolygonShape;
                     if (line != null)
-                        e.ColumnValue = string.Format("{0:N1} m²", line.GetArea(GeographyUnit.DecimalDegree, AreaUnit.Hectares));
+                        e.ColumnValue = string.Format("{0:N1} ha", line.GetArea(GeographyUnit.DecimalDegree, AreaUnit.Hectares));
 
                 }
             }

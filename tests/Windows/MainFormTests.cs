@@ -249,6 +249,7 @@ namespace ObsaNex.Tests.Windows
             Assert.Equal((5, ring[0].X, ring[0].Y), (ring.Count, ring[4].X, ring[4].Y));
             Assert.EndsWith(" m", line.ColumnValues["_long_"]);
             Assert.InRange(double.Parse(line.ColumnValues["_long_"].Split(' ')[0]), 1100, 1125);
+            Assert.EndsWith(" ha", zone.ColumnValues["_area_"]);
             Assert.InRange(double.Parse(zone.ColumnValues["_area_"].Split(' ')[0]), 86, 89);
         }
 
