@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -11,38 +10,24 @@ namespace ObsaNex.Tests.Serial
     // Through a pseudo-terminal fed by stubs/serial/fake-device.sh; the run needs LD_PRELOAD=stubs/serial/ptyshim.so.
     public class SerialDeviceTests
     {
-        static int s_port = 90;
-        static readonly string Stubs = FindStubs();
-
-        static string FindStubs()
-        {
-            var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(d.FullName, "stubs", "serial"))) d = d.Parent;
-            return Path.Combine(d.FullName, "stubs", "serial");
-        }
-
         // Feeds the lines (or the stand-in's sample file) on COM<n>, runs start(n), waits until read() gives expected after a change.
         static void Feed(string linesOrSample, Action<int> start, Action stop, Func<string> read, Func<bool> changed, string expected)
         {
-            int n = Interlocked.Increment(ref s_port);
             bool temp = linesOrSample.StartsWith("$");
-            string file = temp ? Path.GetTempFileName() : Path.Combine(Stubs, linesOrSample);
+            string file = temp ? Path.GetTempFileName() : linesOrSample;
             if (temp) File.WriteAllText(file, linesOrSample + "\n");
-            string link = Path.Combine(Environment.CurrentDirectory, "COM" + n);
-            var feeder = Process.Start(new ProcessStartInfo("bash", $"\"{Stubs}/fake-device.sh\" COM{n} \"{file}\" \"{Environment.CurrentDirectory}\" 0.05") { UseShellExecute = false });
             string actual = null;
             try
             {
-                for (int i = 0; i < 100 && !File.Exists(link); i++) Thread.Sleep(50);
-                start(n);
-                for (int i = 0; i < 200 && !(changed() && (actual = read()) == expected); i++) Thread.Sleep(50);
-                stop();
+                using (var feed = new SerialFeed(file))
+                {
+                    start(feed.Port);
+                    for (int i = 0; i < 200 && !(changed() && (actual = read()) == expected); i++) Thread.Sleep(50);
+                    stop();
+                }
             }
             finally
             {
-                Process.Start("kill", feeder.Id.ToString()).WaitForExit();
-                feeder.WaitForExit(5000);
-                File.Delete(link);
                 if (temp) File.Delete(file);
             }
             Assert.Equal(expected, actual);

@@ -27,7 +27,7 @@ namespace ObsaNex.Tests.Windows
         [InlineData("zone", 6, 3, 3)]
         public void Recording_takes_a_vertex_per_tick_from_a_fix_that_passes_and_keeps_enough(string cls, int pdopMax, int ticks, int kept)
         {
-            using (var gps = new Win.Feed("gps.nmea"))
+            using (var gps = new SerialFeed("gps.nmea"))
                 Win.Sta(() =>
                 {
                     Win.Settings();
@@ -66,7 +66,7 @@ namespace ObsaNex.Tests.Windows
         [Fact]
         public void FillAttributes_takes_the_RD8000_frame_for_capteur_mesure()
         {
-            using (var rd = new Win.Feed("rd8000.txt"))
+            using (var rd = new SerialFeed("rd8000.txt"))
                 Win.Sta(() =>
                 {
                     Win.Settings();

@@ -46,7 +46,6 @@ namespace ObsaNex.Tests.Windows
         public static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
         public static readonly string Root = Path.Combine(Path.GetTempPath(), "obsanex-" + Guid.NewGuid().ToString("N"));
         public static readonly string Capteur = Path.Combine(Bin, "fdi", "capteur.fdi");
-        private static int s_Port = 60;
 
         [DllImport("__Internal")]
         private static extern int mono_runtime_set_main_args(int argc, string[] argv);
@@ -194,32 +193,5 @@ namespace ObsaNex.Tests.Windows
                 Get<SimpleButton>(d, "cmOk").PerformClick();
                 return true;
             });
-
-        // The device stand-in (stubs/serial) feeding one of its samples on COM<Port> in the working folder.
-        public sealed class Feed : IDisposable
-        {
-            public readonly int Port = Interlocked.Increment(ref s_Port);
-            private readonly Process m_Process;
-            private readonly string m_Link;
-
-            public Feed(string sample)
-            {
-                var d = new DirectoryInfo(Bin);
-                while (!Directory.Exists(Path.Combine(d.FullName, "stubs", "serial")))
-                    d = d.Parent;
-                string stubs = Path.Combine(d.FullName, "stubs", "serial");
-                m_Link = Path.Combine(Environment.CurrentDirectory, "COM" + Port);
-                m_Process = Process.Start(new ProcessStartInfo("bash", $"\"{stubs}/fake-device.sh\" COM{Port} \"{stubs}/{sample}\" \"{Environment.CurrentDirectory}\" 0.05") { UseShellExecute = false });
-                for (int i = 0; i < 100 && !File.Exists(m_Link); i++)
-                    Thread.Sleep(50);
-            }
-
-            public void Dispose()
-            {
-                Process.Start("kill", m_Process.Id.ToString()).WaitForExit();
-                m_Process.WaitForExit(5000);
-                File.Delete(m_Link);
-            }
-        }
     }
 }
