@@ -34,8 +34,8 @@ namespace ObsaNex.Windows
         private void cmOk_Click(object sender, EventArgs e)
         {
             Class = cbClass.SelectedItem == null ? null : AgiDoc.ListClass.getClassByName((string)cbClass.SelectedItem);
-            if (Class == null)
-                DialogResult = DialogResult.None;
+            if (Class != null)
+                DialogResult = DialogResult.OK;
         }
     }
 }

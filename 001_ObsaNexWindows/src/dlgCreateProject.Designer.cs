@@ -78,7 +78,6 @@ namespace ObsaNex.Windows
             // cmOk
             // 
             this.cmOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.cmOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.cmOk.Location = new System.Drawing.Point(228, 102);
             this.cmOk.Name = "cmOk";
             this.cmOk.Size = new System.Drawing.Size(75, 23);

@@ -48,10 +48,9 @@ namespace ObsaNex.Windows
         private void cmOk_Click(object sender, EventArgs e)
         {
             if (ProjectName.Length == 0)
-            {
-                DialogResult = DialogResult.None;
                 eName.Focus();
-            }
+            else
+                DialogResult = DialogResult.OK;
         }
     }
 }

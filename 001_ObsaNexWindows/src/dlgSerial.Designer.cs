@@ -67,7 +67,6 @@ namespace ObsaNex.Windows {
             // cmOk
             // 
             resources.ApplyResources(this.cmOk, "cmOk");
-            this.cmOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.cmOk.Name = "cmOk";
             this.cmOk.Click += new System.EventHandler(this.cmOk_Click);
             // 

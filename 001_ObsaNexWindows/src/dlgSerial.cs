@@ -38,8 +38,7 @@ namespace ObsaNex.Windows {
                 if (XtraMessageBox.Show(this, "Numéro de série invalide. Merci de vérifier votre saisie.", Application.ProductName, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Cancel) {
                     DialogResult = DialogResult.Cancel;
                 } else {
-                    // cmOk carries DialogResult.OK from the designer. Resetting to None keeps the
-                    // dialog open for another try.
+                    // None keeps the dialog open for another try.
                     DialogResult = DialogResult.None;
                 }
             }

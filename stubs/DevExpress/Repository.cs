@@ -147,7 +147,15 @@ namespace DevExpress.XtraEditors.Repository
             return p.Checked ? p.Value.ToString(Mask.EditMask, CultureInfo.InvariantCulture) : null;
         }
 
-        internal override void WhenChanged(Control editor, EventHandler handler) => ((DateTimePicker)editor).ValueChanged += handler;
+        // Mono raises no event when the box is ticked (by a click, or the space bar once it is selected) or when the
+        // drop-down ticks it: the cell is also stored after those.
+        internal override void WhenChanged(Control editor, EventHandler handler)
+        {
+            DateTimePicker p = (DateTimePicker)editor;
+            p.ValueChanged += handler;
+            p.MouseDown += (s, e) => handler(s, e);
+            p.KeyPress += (s, e) => handler(s, e);
+        }
     }
 
     public class RepositoryItemTimeEdit : RepositoryItemDateEdit

@@ -1,7 +1,10 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid;
 using Ixtador.Tools;
@@ -79,6 +82,30 @@ namespace ObsaNex.Tests.Windows
                     Assert.Equal("318|24|26|34|320Hz|$RD8K,2,1,B2C,0318,CD,320Hz,59,---,L,L,cm,34,mA,24,dB,26,dBuV,0|mesure 1",
                         string.Join("|", new[] { "ID", "Courant", "Gradient", "Profondeur", "Frequence", "Trame", "Name" }.Select(n => ae.Attrib[n])));
                 });
+        }
+
+        // Ticking a date or time box, as a click on it does, keeps the date or time shown in the editor's mask format.
+        [Fact]
+        public void FillAttributes_keeps_the_ticked_date_and_time()
+        {
+            Win.Sta(() =>
+            {
+                Win.Settings();
+                frmMain f = Win.Main();
+                Win.Call(f, "CreateProject", "releve", "", Win.Capteur);
+                DateTimePicker[] pickers = null;
+                Win.CreateObject(f, "mesure", d =>
+                {
+                    pickers = Win.Get<VGridControl>(d, "theGrid").Controls.OfType<DateTimePicker>().OrderBy(p => p.TabIndex).ToArray();
+                    var onMouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                    foreach (DateTimePicker p in pickers)
+                        onMouseDown.Invoke(p, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, p.Height / 2, 0) });
+                    return true;
+                });
+                var ae = Win.Get<agiEntity>(f, "m_ae");
+                Assert.Equal(new[] { pickers[0].Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), pickers[1].Value.ToString("HH:mm:ss", CultureInfo.InvariantCulture) },
+                    new[] { ae.Attrib["Date"], ae.Attrib["Heure"] });
+            });
         }
     }
 }

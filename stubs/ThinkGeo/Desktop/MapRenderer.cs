@@ -1,6 +1,6 @@
 // Stand-in for the ThinkGeo drawing of layers (DesktopEdition): a plain renderer. Features are read through
-// their source (its projection and CustomColumnFetch) and drawn as points, lines and polygon outlines in
-// their style's colour (black without a style), text styles as column text at the shape's centre, and
+// their source (its projection and CustomColumnFetch) and drawn as points, lines, polygon and ellipse outlines
+// in their style's colour (black without a style), text styles as column text at the shape's centre, and
 // raster images in their box.
 using System;
 using System.Collections.Generic;
@@ -100,8 +100,16 @@ namespace ThinkGeo.MapSuite.DesktopEdition
                             g.DrawLines(pen, line.Select(v => map.ToScreen(v.X, v.Y)).ToArray());
                 if (style == null || ars != null)
                     using (Pen pen = ToPen(ars?.OutlinePen, ars?.FillSolidBrush))
+                    {
                         foreach (var ring in Rings(shape).Where(r => r.Count > 2))
                             g.DrawPolygon(pen, ring.Select(v => map.ToScreen(v.X, v.Y)).ToArray());
+                        if (shape is EllipseShape ellipse)
+                        {
+                            RectangleShape box = ellipse.GetBoundingBox();
+                            PointF a = map.ToScreen(box.UpperLeftPoint.X, box.UpperLeftPoint.Y), b = map.ToScreen(box.LowerRightPoint.X, box.LowerRightPoint.Y);
+                            g.DrawEllipse(pen, a.X, a.Y, b.X - a.X, b.Y - a.Y);
+                        }
+                    }
             }
         }
 
