@@ -3,7 +3,6 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid;
@@ -97,9 +96,8 @@ namespace ObsaNex.Tests.Windows
                 Win.CreateObject(f, "mesure", d =>
                 {
                     pickers = Win.Get<VGridControl>(d, "theGrid").Controls.OfType<DateTimePicker>().OrderBy(p => p.TabIndex).ToArray();
-                    var onMouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
                     foreach (DateTimePicker p in pickers)
-                        onMouseDown.Invoke(p, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, p.Height / 2, 0) });
+                        Win.Call(p, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 8, p.Height / 2, 0));
                     return true;
                 });
                 var ae = Win.Get<agiEntity>(f, "m_ae");

@@ -20,8 +20,7 @@ namespace ThinkGeo.MapSuite.DesktopEdition
             RectangleShape box = raster?.GetBoundingBox();
             if (raster?.Image != null && box != null)
             {
-                PointF a = map.ToScreen(box.UpperLeftPoint.X, box.UpperLeftPoint.Y), b = map.ToScreen(box.LowerRightPoint.X, box.LowerRightPoint.Y);
-                g.DrawImage(raster.Image, a.X, a.Y, b.X - a.X, b.Y - a.Y);
+                g.DrawImage(raster.Image, ToScreen(map, box));
             }
             FeatureLayer fl = layer as FeatureLayer;
             if (fl == null)
@@ -43,6 +42,12 @@ namespace ThinkGeo.MapSuite.DesktopEdition
             var levels = set.GetZoomLevels();
             int current = levels.Select((l, i) => new { i, d = Math.Abs(Math.Log(l.Scale / scale)) }).OrderBy(x => x.d).First().i;
             return levels.Where((l, i) => i == current || (i < current && (int)l.ApplyUntilZoomLevel > current)).SelectMany(l => l.CustomStyles).ToList();
+        }
+
+        private static RectangleF ToScreen(WinformsMap map, RectangleShape box)
+        {
+            PointF a = map.ToScreen(box.UpperLeftPoint.X, box.UpperLeftPoint.Y), b = map.ToScreen(box.LowerRightPoint.X, box.LowerRightPoint.Y);
+            return new RectangleF(a.X, a.Y, b.X - a.X, b.Y - a.Y);
         }
 
         private static Color ToColor(GeoColor c) => Color.FromArgb(c.AlphaComponent, c.RedComponent, c.GreenComponent, c.BlueComponent);
@@ -104,11 +109,7 @@ namespace ThinkGeo.MapSuite.DesktopEdition
                         foreach (var ring in Rings(shape).Where(r => r.Count > 2))
                             g.DrawPolygon(pen, ring.Select(v => map.ToScreen(v.X, v.Y)).ToArray());
                         if (shape is EllipseShape ellipse)
-                        {
-                            RectangleShape box = ellipse.GetBoundingBox();
-                            PointF a = map.ToScreen(box.UpperLeftPoint.X, box.UpperLeftPoint.Y), b = map.ToScreen(box.LowerRightPoint.X, box.LowerRightPoint.Y);
-                            g.DrawEllipse(pen, a.X, a.Y, b.X - a.X, b.Y - a.Y);
-                        }
+                            g.DrawEllipse(pen, ToScreen(map, ellipse.GetBoundingBox()));
                     }
             }
         }
