@@ -102,6 +102,10 @@ namespace ObsaNex.Windows
             {
                 this.components.Dispose();
             }
+            if (disposing && (this.theGps != null))
+            {
+                this.theGps.OnChange -= new GpsControl.GpsChangedHandler(this.theGpsControl_OnChange);
+            }
             base.Dispose(disposing);
         }
 

@@ -183,6 +183,10 @@ namespace ObsaNex.Windows
                 {
                     components.Dispose();
                 }
+                if (theGps != null)
+                {
+                    theGps.OnChange -= new GpsControl.GpsChangedHandler(theGpsControl_OnChange);
+                }
             }
             base.Dispose(disposing);
         }

@@ -108,7 +108,7 @@ namespace ObsaNex.Windows
                         overlay.Layers.Add(cls.Name, lineLayer);
 
                         LineStyle lineStyle = new LineStyle();
-                        lineStyle.OuterPen = new GeoPen(GeoColor.SimpleColors.Black, 1.0f);
+                        lineStyle.OuterPen = new GeoPen(color, 1.0f);
                         lineLayer.ZoomLevelSet.ZoomLevel01.CustomStyles.Add(lineStyle);
 
                         // "_long_" is not a stored column. Its text comes from

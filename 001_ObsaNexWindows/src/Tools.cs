@@ -26,6 +26,17 @@ namespace ObsaNex.Windows
             coordinate -= m;
             coordinate *= 60.0;
             double s = Math.Round(coordinate);
+            // 59.5" and above round up to the next minute, and 60' to the next degree.
+            if (s == 60)
+            {
+                s = 0;
+                m++;
+            }
+            if (m == 60)
+            {
+                m = 0;
+                d++;
+            }
 
             string res = string.Format("{0:00}°{1:00}'{2:00}\"", d, m, s);
             switch (type)

@@ -59,6 +59,14 @@ namespace ObsaNex.Windows
         {
             if (!this.changedBySource)
             {
+                if (!this.cmStart.Checked)
+                {
+                    // A click on Start while recording keeps it checked and notifies nothing.
+                    this.changedBySource = true;
+                    this.cmStart.Checked = true;
+                    this.changedBySource = false;
+                    return;
+                }
                 this.magnetoStatus = MagnetoStatus.Start;
                 this.changedBySource = true;
                 this.cmStop.Checked = false;

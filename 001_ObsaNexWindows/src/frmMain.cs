@@ -202,6 +202,7 @@ namespace ObsaNex.Windows
         {
             // Any recording in progress is closed first, without being saved.
             StopMagneto();
+            m_ae = null;
 
             // Création d'une entité
             using (dlgCreateObject dlg = new dlgCreateObject())
@@ -771,7 +772,7 @@ namespace ObsaNex.Windows
                 else if (ext.Equals(".tif", StringComparison.InvariantCultureIgnoreCase))
                 {
                     // Raster images open only when a world file with the matching extension sits
-                    // beside them: .tfw for .tif and .jpw for .jpg.
+                    // beside them: .tfw for .tif and .jpw or .jgw for .jpg.
                     if (!File.Exists(Path.ChangeExtension(fileName, ".tfw")))
                         throw new ApplicationException("Impossible d'ouvrir ce fichier: les fichiers images doivent être accompagnés d'un fichier de calage portant l'extension .jgw ou .tfw");
 
@@ -781,7 +782,7 @@ namespace ObsaNex.Windows
                 }
                 else if (ext.Equals(".jpg", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    if (!File.Exists(Path.ChangeExtension(fileName, ".jpw")))
+                    if (!File.Exists(Path.ChangeExtension(fileName, ".jpw")) && !File.Exists(Path.ChangeExtension(fileName, ".jgw")))
                         throw new ApplicationException("Impossible d'ouvrir ce fichier: les fichiers images doivent être accompagnés d'un fichier de calage portant l'extension .jgw ou .tfw");
 
                     GdiPlusRasterLayer jpgRasterLayer = new GdiPlusRasterLayer(fileName);
@@ -1053,6 +1054,11 @@ namespace ObsaNex.Windows
                     CreateDataFolder();
                     UserSettings.Save();
                     InitProjection();
+                    // The project and an .agi background are shown again in the new projection.
+                    DisplayProject(m_Agi);
+                    foreach (Layer layer in m_BackgroundOverlay.Layers)
+                        if (layer is InMemoryFeatureLayer)
+                            ((InMemoryFeatureLayer)layer).FeatureSource.Projection = m_CurrentProj;
 
                     // Restart gps
                     theGpsControl.Stop();

@@ -101,6 +101,11 @@ namespace ObsaNex.Tests.Windows
                         bmp.Save(file, ImageFormat.Tiff);
                     File.WriteAllText(Path.ChangeExtension(file, ".tfw"), "50\n0\n0\n-100\n650025\n6860950\n");
                     break;
+                case ".jpg":
+                    using (var bmp = new Bitmap(20, 10))
+                        bmp.Save(file, ImageFormat.Jpeg);
+                    File.WriteAllText(Path.ChangeExtension(file, ".jgw"), "50\n0\n0\n-100\n650025\n6860950\n");
+                    break;
                 case ".agi":
                     var agi = new AgiDocument { fileName = file };
                     agi.ListClass.Add(new agiClass("zone", IxtadorShapeType.Area));
@@ -138,6 +143,7 @@ namespace ObsaNex.Tests.Windows
         [InlineData(".agi")]
         [InlineData(".dxf")]
         [InlineData(".tif")]
+        [InlineData(".jpg")]
         public void Background_adds_its_layer_fits_the_view_and_closes(string ext)
         {
             Win.Sta(() =>
@@ -185,6 +191,33 @@ namespace ObsaNex.Tests.Windows
                 map.CenterAt(new PointShape(0, 0));
                 Win.Click(f, "cmFullExtent_ItemClick");
                 AssertFits(map, Box(Win.Get<LayerOverlay>(f, "m_BackgroundOverlay").Layers.Single()));
+            });
+        }
+
+        // Behind the licence check: a project and an .agi background, then WGS84 chosen in the options.
+        [Fact]
+        public void Options_new_projection_redraws_the_project_and_the_agi_background_in_it()
+        {
+            Win.Sta(() =>
+            {
+                string background = WriteBackground(Win.Settings(), ".agi");
+                frmMain f = Win.Main();
+                Win.Call(f, "CreateProject", "chantier", "", Win.Capteur);
+                var agi = Win.Get<AgiDocument>(f, "m_Agi");
+                agi.entities.Add(Entity("zone", IxtadorShapeType.Area, (2.35, 48.85), (2.36, 48.85), (2.36, 48.86)));
+                Win.Call(f, "DisplayProject", agi);
+                Win.Call(f, "OpenBkgdCarto", background);
+                Win.Dialogs(() => Win.Click(f, "cmOptions_ItemClick"), d =>
+                {
+                    Win.Get<ComboBoxEdit>(d, "cbProjection").SelectedItem = TELTEREXProjectionStyle.ProjectionStyleFromEnum(TELTEREXProjectionEnum.WGS84);
+                    Win.Get<SimpleButton>(d, "cmOk").PerformClick();
+                    return true;
+                });
+                foreach (string overlay in new[] { "m_ProjectOverlay", "m_BackgroundOverlay" })
+                {
+                    PointShape corner = Box(Win.Get<LayerOverlay>(f, overlay).Layers["zone"]).UpperLeftPoint;
+                    Assert.Equal((2.35, 48.86), (Math.Round(corner.X, 6), Math.Round(corner.Y, 6)));
+                }
             });
         }
 
@@ -245,6 +278,7 @@ namespace ObsaNex.Tests.Windows
             FeatureSource lines = ((FeatureLayer)overlay.Layers["trace"]).FeatureSource, zones = ((FeatureLayer)overlay.Layers["zone"]).FeatureSource;
             Feature line = lines.GetAllFeatures(new[] { "_long_" }).Single(), zone = zones.GetAllFeatures(new[] { "_area_" }).Single();
             Assert.Equal(2, ((LineShape)line.GetShape()).Vertices.Count);
+            Assert.Equal(GeoColor.FromArgb(255, 0, 0, 255), ((LineStyle)((FeatureLayer)overlay.Layers["trace"]).ZoomLevelSet.ZoomLevel01.CustomStyles[0]).OuterPen.Color);
             var ring = ((PolygonShape)zone.GetShape()).OuterRing.Vertices;
             Assert.Equal((5, ring[0].X, ring[0].Y), (ring.Count, ring[4].X, ring[4].Y));
             Assert.EndsWith(" m", line.ColumnValues["_long_"]);

@@ -45,6 +45,8 @@ namespace ObsaNex.Tests.Windows
                     var magneto = Win.Get<frmMagneto>(f, "frm_Magneto");
                     var ae = Win.Get<agiEntity>(f, "m_ae");
                     Win.Get<CheckButton>(magneto, "cmStart").Checked = true;
+                    Win.Call(Win.Get<CheckButton>(magneto, "cmStart"), "OnClick", EventArgs.Empty);
+                    Assert.True(Win.Get<CheckButton>(magneto, "cmStart").Checked && magneto.magnetoStatus == MagnetoStatus.Start);
                     var counts = Enumerable.Range(0, ticks).Select(i => { Win.Click(f, "timer1_Tick"); return ae.objGeo.sommet.Count; }).ToArray();
                     Assert.Equal(Enumerable.Range(1, ticks).Select(i => pdopMax > 1.8 ? i : 0), counts);
                     Win.Get<CheckButton>(magneto, "cmStop").Checked = true;
@@ -63,6 +65,22 @@ namespace ObsaNex.Tests.Windows
                     }
                     Assert.Equal(kept > 0 ? 1 : 0, Win.Get<AgiDocument>(f, "m_Agi").entities.Count);
                 });
+        }
+
+        // A new object cancelled at its class drops the one being recorded: its attributes do not open again.
+        [Fact]
+        public void Recording_dropped_by_a_new_object_cancelled_at_its_class()
+        {
+            Win.Sta(() =>
+            {
+                Win.Settings();
+                frmMain f = Win.Main();
+                Win.Call(f, "CreateProject", "releve", "", Win.Capteur);
+                Win.CreateObject(f, "mesure");
+                Assert.Equal(new[] { "dlgCreateObject" }, Win.Dialogs(() => Win.Click(f, "cmCreateFeature_ItemClick")));
+                Assert.Null(Win.Get<agiEntity>(f, "m_ae"));
+                Assert.Null(Win.Get<frmMagneto>(f, "frm_Magneto"));
+            });
         }
 
         [Fact]
