@@ -8,8 +8,8 @@ namespace ObsaNex.Core
     {
         #region Public
         /// <summary>
-        /// WGS84 and RGF93 are the only geographic systems here, so only they use degrees. Every
-        /// other value, including Google, None and any unlisted one, falls through to meters.
+        /// WGS84, RGF93 and GCS_S42 are the only geographic systems here, so only they use degrees.
+        /// Every other value, including Google, None and any unlisted one, falls through to meters.
         /// </summary>
         public static GeographyUnit getProjectionUnit(TELTEREXProjectionEnum Proj)
         {
@@ -17,6 +17,7 @@ namespace ObsaNex.Core
             {
                 case TELTEREXProjectionEnum.WGS84:
                 case TELTEREXProjectionEnum.RGF93:
+                case TELTEREXProjectionEnum.GCS_S42:
                     return GeographyUnit.DecimalDegree;
                 default:
                     return GeographyUnit.Meter;

@@ -64,6 +64,7 @@ namespace ObsaNex.Tests.Core
         [Theory]
         [InlineData(TELTEREXProjectionEnum.WGS84, GeographyUnit.DecimalDegree)]
         [InlineData(TELTEREXProjectionEnum.RGF93, GeographyUnit.DecimalDegree)]
+        [InlineData(TELTEREXProjectionEnum.GCS_S42, GeographyUnit.DecimalDegree)]
         [InlineData(TELTEREXProjectionEnum.Lambert93, GeographyUnit.Meter)]
         [InlineData(TELTEREXProjectionEnum.Google, GeographyUnit.Meter)]
         public void ProjectionUnit(TELTEREXProjectionEnum projection, GeographyUnit unit)
