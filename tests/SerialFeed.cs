@@ -6,7 +6,7 @@ using System.Threading;
 namespace ObsaNex.Tests
 {
     // The device stand-in (stubs/serial/fake-device.sh) feeding a file, or one of its samples, on COM<Port> in the
-    // working folder; the run needs LD_PRELOAD=stubs/serial/ptyshim.so.
+    // working folder, a line every interval seconds; the run needs LD_PRELOAD=stubs/serial/ptyshim.so.
     internal sealed class SerialFeed : IDisposable
     {
         private static int s_Port = 60;
@@ -23,10 +23,10 @@ namespace ObsaNex.Tests
             return Path.Combine(d.FullName, "stubs", "serial");
         }
 
-        public SerialFeed(string fileOrSample)
+        public SerialFeed(string fileOrSample, string interval = "0.05")
         {
             m_Link = Path.Combine(Environment.CurrentDirectory, "COM" + Port);
-            m_Process = Process.Start(new ProcessStartInfo("bash", $"\"{Stubs}/fake-device.sh\" COM{Port} \"{Path.Combine(Stubs, fileOrSample)}\" \"{Environment.CurrentDirectory}\" 0.05") { UseShellExecute = false });
+            m_Process = Process.Start(new ProcessStartInfo("bash", $"\"{Stubs}/fake-device.sh\" COM{Port} \"{Path.Combine(Stubs, fileOrSample)}\" \"{Environment.CurrentDirectory}\" {interval}") { UseShellExecute = false });
             for (int i = 0; i < 100 && !File.Exists(m_Link); i++)
                 Thread.Sleep(50);
         }

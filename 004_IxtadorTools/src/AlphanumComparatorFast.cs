@@ -12,7 +12,7 @@ namespace Ixtador.Tools
     {
         public int Compare(object x, object y)
         {
-            // Anything that is not a string becomes null here and so compares equal to everything.
+            // Anything that is not a string becomes null here and so sorts with the nulls, first.
             return NaturalCompare(x as string, y as string);
         }
 
@@ -20,14 +20,14 @@ namespace Ixtador.Tools
         {
             string s1 = x;
 
-            // A null on either side compares equal to anything.
+            // Nulls sort first and equal to each other.
             if (s1 == null)
-                return 0;
+                return y == null ? 0 : -1;
            
             string s2 = y;
             
             if (s2 == null)
-                return 0;
+                return 1;
 
             int len1 = s1.Length;
             int len2 = s2.Length;
@@ -88,9 +88,9 @@ namespace Ixtador.Tools
 
                 if (char.IsDigit(space1[0]) && char.IsDigit(space2[0]))
                 {
-                    // Digit runs too large for an int make int.Parse throw OverflowException.
-                    int thisNumericChunk = int.Parse(str1);
-                    int thatNumericChunk = int.Parse(str2);
+                    // Digit runs are read as long, so a ten-digit timestamp still compares by value.
+                    long thisNumericChunk = long.Parse(str1);
+                    long thatNumericChunk = long.Parse(str2);
                     result = thisNumericChunk.CompareTo(thatNumericChunk);
                 }
                 else {

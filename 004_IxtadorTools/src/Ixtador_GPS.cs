@@ -241,9 +241,13 @@ namespace Ixtador.Tools
         {
             try
             {
-                while (theSerialPort.BytesToRead > 0)
+                // Lines are decoded here one at a time, in the order they arrive.
+                lock (theSerialPort)
                 {
-                    ThreadPool.QueueUserWorkItem(new WaitCallback(handleReceivedBytes), theSerialPort.ReadLine());
+                    while (theSerialPort.BytesToRead > 0)
+                    {
+                        handleReceivedBytes(theSerialPort.ReadLine());
+                    }
                 }
             }
             catch (Exception ex)
@@ -388,7 +392,7 @@ namespace Ixtador.Tools
             timeStamp -= tMins * 100;
             int tSecs = (int)Math.Round(timeStamp);
 
-            m_date = new DateTime(m_date.Year, m_date.Month, m_date.Day, tHours, tMins, tSecs);
+            m_date = new DateTime(m_date.Year, m_date.Month, m_date.Day, tHours, tMins, 0).AddSeconds(tSecs);
 
             // get latitude             ( NMEA gives it in. degs and mins unlike the 360.0 standard)
             double Lat = 0;
@@ -563,7 +567,7 @@ namespace Ixtador.Tools
         {
             try
             {
-                m_NbSatUsedGps = m_NbSatViewedGlonass = 0;
+                m_NbSatUsedGps = m_NbSatViewedGps = m_NbSatUsedGlonass = m_NbSatViewedGlonass = 0;
                 m_Valid = false;
                 if (serialPort > 0)
                 {

@@ -226,9 +226,9 @@ namespace Ixtador.Tools
             {
                 writerXml.WriteStartElement("Style");
                 writerXml.WriteStartElement("IconStyle");
+                writerXml.WriteElementString("color", gColor(Color.Gray, 255));
                 writerXml.WriteStartElement("Icon");
                 writerXml.WriteElementString("href", "http://maps.google.com/mapfiles/kml/pal4/icon46.png");
-                writerXml.WriteElementString("color", gColor(Color.Gray, 255));
                 writerXml.WriteEndElement();//Fin Icon
                 writerXml.WriteEndElement();//Fin IconStyle
                 writerXml.WriteEndElement();//Fin Style

@@ -203,10 +203,9 @@ namespace Ixtador.Tools
                         else
                         {
                             _AddLogToBox(logline);
+                            // Repaints the box at once, even while the UI thread keeps logging.
+                            m_LogBox.Update();
                         }
-                        // Pumps pending messages so the box repaints even while the calling thread
-                        // keeps logging.
-                        Application.DoEvents();
                     }
                     catch (Exception) // writing to the textbox failed, ignore and continue
                     {

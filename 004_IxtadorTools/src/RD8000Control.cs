@@ -111,9 +111,13 @@ namespace Ixtador.Tools
         {
             try
             {
-                while (theSerialPort.BytesToRead > 0)
+                // Lines are decoded here one at a time, in the order they arrive.
+                lock (theSerialPort)
                 {
-                    ThreadPool.QueueUserWorkItem(new WaitCallback(handleReceivedBytes), theSerialPort.ReadLine());
+                    while (theSerialPort.BytesToRead > 0)
+                    {
+                        handleReceivedBytes(theSerialPort.ReadLine());
+                    }
                 }
             }
             catch (Exception ex)

@@ -46,7 +46,7 @@ namespace ObsaNex.Tests.IxtadorTools
             File.WriteAllText(ico, "");
             File.WriteAllText(upper, "");
             Assert.True(new ProgramIcon(" " + ico + " ").IsValid);
-            Assert.False(new ProgramIcon(upper).IsValid);
+            Assert.True(new ProgramIcon(upper).IsValid);
             Assert.False(new ProgramIcon(Path.Combine(dir, "absent.ico")).IsValid);
             Assert.True(new ExecApplication(upper).IsValid);
             Assert.False(new ExecApplication(Path.Combine(dir, "absent.exe")).IsValid);

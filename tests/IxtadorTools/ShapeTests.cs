@@ -117,8 +117,8 @@ namespace ObsaNex.Tests.IxtadorTools
         [InlineData(FontStyle.Italic, DrawingFontStyles.Italic)]
         [InlineData(FontStyle.Strikeout, DrawingFontStyles.Strikeout)]
         [InlineData(FontStyle.Underline, DrawingFontStyles.Underline)]
-        [InlineData(FontStyle.Bold | FontStyle.Italic, DrawingFontStyles.Regular)]
-        public void FontStyleToDrawingStyle_maps_single_styles(FontStyle style, DrawingFontStyles expected)
+        [InlineData(FontStyle.Bold | FontStyle.Italic, DrawingFontStyles.Bold | DrawingFontStyles.Italic)]
+        public void FontStyleToDrawingStyle_maps_each_style(FontStyle style, DrawingFontStyles expected)
         {
             Assert.Equal(expected, ThinkGeoHelper.FontStyleToDrawingStyle(style));
         }

@@ -52,8 +52,10 @@ namespace ObsaNex.Tests.IxtadorTools
         [InlineData("file10", "file9", 1)]
         [InlineData("abc", "abc", 0)]
         [InlineData("a1", "a1b", -1)]
-        [InlineData(null, "x", 0)]
-        [InlineData("x", null, 0)]
+        [InlineData("photo_20261213101530", "photo_20261213101531", -1)]
+        [InlineData(null, "x", -1)]
+        [InlineData("x", null, 1)]
+        [InlineData(null, null, 0)]
         public void AlphanumComparatorFast_compares(string x, string y, int sign)
         {
             Assert.Equal(sign, Math.Sign(new AlphanumComparatorFast().Compare(x, y)));
@@ -75,6 +77,14 @@ namespace ObsaNex.Tests.IxtadorTools
         public void DMStoDD_keeps_the_sign_of_the_degrees(double d, double m, double s, double dd)
         {
             Assert.Equal(dd, CoordHelper.DMStoDD(d, m, s), 6);
+        }
+
+        [Fact]
+        public void DDtoDMS_gives_seconds_that_DMStoDD_reads_back()
+        {
+            CoordHelper.DDtoDMS(48.8566, out double d, out double m, out double s);
+            Assert.Equal((48, 51, 23.76), (d, m, Math.Round(s, 6)));
+            Assert.Equal(48.8566, CoordHelper.DMStoDD(d, m, s), 9);
         }
 
         [Theory]

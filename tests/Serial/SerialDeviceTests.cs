@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -44,6 +45,32 @@ namespace ObsaNex.Tests.Serial
                 + string.Join(",", gps.Constellations.Select(c => c.ToString())), () => changes > 0,
                 "45.752057 4.842797 172.4 222.0 2 10 12 1.8 5.00 84.4 2026-12-13 10:15:30 " +
                 "2 used,5 used,12 used,15 used,18 used,24 used,25 used,29 used,65 used,66 used,72,80");
+        }
+
+        // Fixes arriving in bursts are decoded one after the other, in order: each change reports the next minute of latitude.
+        [Fact]
+        public void GpsControl_DecodesBurstInOrder()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, Enumerable.Range(10, 20).Select(i => $"$GPGGA,0930{i}.00,45{i}.0000,N,00450.0000,E,1,05,1.2,35.0,M,47.0,M,,"));
+            var gps = new GpsControl();
+            var seen = new List<double>();
+            gps.OnChange += s => { if (s.Valid) lock (seen) seen.Add(s.Latitude); };
+            try
+            {
+                using (var feed = new SerialFeed(file, "0.002"))
+                {
+                    gps.Start(feed.Port, 4800);
+                    for (int i = 0; i < 200 && seen.Count < 300; i++) Thread.Sleep(50);
+                    gps.Stop();
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            lock (seen)
+                Assert.All(seen.Zip(seen.Skip(1), (a, b) => Math.Round((b - a) * 60)), step => Assert.Contains(step, new[] { 1.0, -19.0 }));
         }
 
         [Theory]

@@ -40,16 +40,21 @@ namespace Associations
         /// <returns>True if succeeds</returns>
         public bool CopyKey(RegistryKey parentKey, string keyNameToCopy, string newKeyName)
         {
-            //Create new key
-            RegistryKey destinationKey = parentKey.CreateSubKey(newKeyName, RegistryKeyPermissionCheck.ReadWriteSubTree);
-
             //Open the sourceKey we are copying from
-            RegistryKey sourceKey = parentKey.OpenSubKey(keyNameToCopy, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.FullControl);
+            using (RegistryKey sourceKey = parentKey.OpenSubKey(keyNameToCopy, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.FullControl))
+            {
+                // A missing source key copies nothing and creates no new key.
+                if (sourceKey == null)
+                    return false;
 
-            // CreateSubKey above opens the key if it already exists, so copying onto an existing
-            // name merges into it and overwrites values with the same name. A missing source key
-            // gives a null sourceKey here.
-            RecurseCopyKey(sourceKey, destinationKey);
+                //Create new key
+                using (RegistryKey destinationKey = parentKey.CreateSubKey(newKeyName, RegistryKeyPermissionCheck.ReadWriteSubTree))
+                {
+                    // CreateSubKey above opens the key if it already exists, so copying onto an
+                    // existing name merges into it and overwrites values with the same name.
+                    RecurseCopyKey(sourceKey, destinationKey);
+                }
+            }
             return true;
         }
 
@@ -75,11 +80,13 @@ namespace Associations
             //Call myself 
             foreach (String sourceSubKeyName in sourceKey.GetSubKeyNames())
             {
-                RegistryKey sourceSubKey = sourceKey.OpenSubKey(sourceSubKeyName, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.FullControl);
-                RegistryKey destSubKey = destinationKey.CreateSubKey(sourceSubKeyName, RegistryKeyPermissionCheck.ReadWriteSubTree);
-                // Depth first: each subkey is fully copied before its next sibling, and recursion
-                // depth follows key nesting.
-                RecurseCopyKey(sourceSubKey, destSubKey);
+                using (RegistryKey sourceSubKey = sourceKey.OpenSubKey(sourceSubKeyName, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.FullControl))
+                using (RegistryKey destSubKey = destinationKey.CreateSubKey(sourceSubKeyName, RegistryKeyPermissionCheck.ReadWriteSubTree))
+                {
+                    // Depth first: each subkey is fully copied before its next sibling, and
+                    // recursion depth follows key nesting.
+                    RecurseCopyKey(sourceSubKey, destSubKey);
+                }
             }
         }
     }
@@ -108,9 +115,9 @@ namespace Associations
             get
             {
                 FileInfo icon_file = new FileInfo(IconPath);
-                // The disk is checked on every read. The extension test is case-sensitive, so a
-                // file ending in ".ICO" counts as invalid.
-                if (icon_file.Exists && icon_file.Extension == ".ico")
+                // The disk is checked on every read. The extension test ignores case, so a file
+                // ending in ".ICO" counts as valid.
+                if (icon_file.Exists && icon_file.Extension.Equals(".ico", StringComparison.OrdinalIgnoreCase))
                     return true;
                 else
                     return false;

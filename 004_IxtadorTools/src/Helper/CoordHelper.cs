@@ -21,6 +21,17 @@ namespace Ixtador.Tools.Helper
             coordinate -= minutes;
             coordinate *= 60;
             double seconds = Math.Round(coordinate);
+            // 59.5" and above round up to the next minute, and 60' to the next degree.
+            if (seconds == 60)
+            {
+                seconds = 0;
+                minutes++;
+            }
+            if (minutes == 60)
+            {
+                minutes = 0;
+                degree++;
+            }
 
             string str = String.Format("{0:00}°{1:00}'{2:00}\"", degree, minutes, seconds);
 
@@ -52,7 +63,7 @@ namespace Ixtador.Tools.Helper
             vDeg = (Convert.ToInt32(Math.Floor(value)));
             value -= vDeg;
             vMin = (Convert.ToInt32(Math.Floor(value * 60)));
-            vSec = (value * 60 - vMin);
+            vSec = (value * 60 - vMin) * 60;
         }
     }
 }

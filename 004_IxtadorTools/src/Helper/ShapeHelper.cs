@@ -127,23 +127,28 @@ namespace Ixtador.Tools.Helper
             // RequireIndex is false, so a layer without .idx/.ids files can still be opened.
             ShapeFileFeatureLayer shp = new ShapeFileFeatureLayer(ShapeFileName) { RequireIndex = false };
             shp.Open();
-            // Multipoint kinds count as Point. Every kind not listed, polygons included, falls
-            // through to Area, so Unknow is never returned.
-            if (shp.GetShapeFileType() == ShapeFileType.Point || shp.GetShapeFileType() == ShapeFileType.PointM || shp.GetShapeFileType() == ShapeFileType.PointZ || shp.GetShapeFileType() == ShapeFileType.Multipoint || shp.GetShapeFileType() == ShapeFileType.MultipointM || shp.GetShapeFileType() == ShapeFileType.MultipointZ)
+            try
             {
-                ret = IxtadorShapeType.Point;
+                // Multipoint kinds count as Point. Every kind not listed, polygons included, falls
+                // through to Area, so Unknow is never returned.
+                if (shp.GetShapeFileType() == ShapeFileType.Point || shp.GetShapeFileType() == ShapeFileType.PointM || shp.GetShapeFileType() == ShapeFileType.PointZ || shp.GetShapeFileType() == ShapeFileType.Multipoint || shp.GetShapeFileType() == ShapeFileType.MultipointM || shp.GetShapeFileType() == ShapeFileType.MultipointZ)
+                {
+                    ret = IxtadorShapeType.Point;
+                }
+                else if (shp.GetShapeFileType() == ShapeFileType.Polyline || shp.GetShapeFileType() == ShapeFileType.PolylineM || shp.GetShapeFileType() == ShapeFileType.PolylineZ)
+                {
+                    ret = IxtadorShapeType.Line;
+                }
+                else
+                {
+                    ret = IxtadorShapeType.Area;
+                }
             }
-            else if (shp.GetShapeFileType() == ShapeFileType.Polyline || shp.GetShapeFileType() == ShapeFileType.PolylineM || shp.GetShapeFileType() == ShapeFileType.PolylineZ)
+            finally
             {
-                ret = IxtadorShapeType.Line;
+                // The layer is closed even when GetShapeFileType throws.
+                shp.Close();
             }
-            else
-            {
-                ret = IxtadorShapeType.Area;
-            }
-
-            // Close is not reached if Open or GetShapeFileType throws.
-            shp.Close();
 
             return ret;
         }

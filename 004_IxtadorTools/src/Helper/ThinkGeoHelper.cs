@@ -48,7 +48,9 @@ namespace Ixtador.Tools.Helper
             else if (style == System.Drawing.FontStyle.Underline)
                 return ThinkGeo.MapSuite.Core.DrawingFontStyles.Underline;
             else
-                return ThinkGeo.MapSuite.Core.DrawingFontStyles.Regular;
+                // A combined style, such as Bold and Italic, keeps each of its flags: both enums
+                // give every flag the same value.
+                return (ThinkGeo.MapSuite.Core.DrawingFontStyles)(int)style;
         }
 
     }
