@@ -30,6 +30,8 @@ namespace CadDumper
 
         public Dictionary<Feature, Style> GetFeatureStyles()
         {
+            featureStyles = new Dictionary<Feature, Style>();
+            texts.Clear();
             Dump();
             return featureStyles;
         }
@@ -145,6 +147,7 @@ namespace CadDumper
                 // points produce nothing.
                 OdGePoint2d soureOdGePoint2d = hatch.getSeedPointAt(0);
                 PointShape pointShape = new PointShape(GetActualPosition(soureOdGePoint2d.x, soureOdGePoint2d.y, parentAttributes));
+                pointShape.Rotate(new PointShape(parentAttributes.Position.x, parentAttributes.Position.y), parentAttributes.Rotation);
                 PointStyle pointStyle = PointStyles.CreateSimplePointStyle(PointSymbolType.Diamond2, geoColor, defatultPointSize);
                 featureStyles.Add(new Feature(pointShape), pointStyle);
             }
@@ -193,7 +196,7 @@ namespace CadDumper
                         polyLine.getPointAt(i + 1, ptNext);
                         Vertex arcStartVertex = GetActualPosition(pt.x, pt.y, parentAttributes);
                         Vertex arcEndVertex = GetActualPosition(ptNext.x, ptNext.y, parentAttributes);
-                        Collection<Vertex> arcVertexes = ArcToLineSegmentsHelper.ArcToLineSegments(arcStartVertex, arcEndVertex, polyLine.getBulgeAt(i));
+                        Collection<Vertex> arcVertexes = ArcToLineSegmentsHelper.ArcToLineSegments(arcStartVertex, arcEndVertex, polyLine.getBulgeAt(i) * Math.Sign(parentAttributes.Scale3D.sx * parentAttributes.Scale3D.sy));
                         foreach (var arcVertex in arcVertexes)
                         {
                             vertexs.Add(arcVertex);
@@ -223,6 +226,13 @@ namespace CadDumper
             arc.getStartPoint(arcStartPoint);
             OdGePoint3d arcEndPoint = new OdGePoint3d();
             arc.getEndPoint(arcEndPoint);
+            // A mirroring parent turns the arc clockwise, so it is drawn counterclockwise from its
+            // end point to its start point.
+            if (parentAttributes.Scale3D.sx * parentAttributes.Scale3D.sy < 0)
+            {
+                arc.getStartPoint(arcEndPoint);
+                arc.getEndPoint(arcStartPoint);
+            }
 
             // An arc whose start and end points coincide leaves the list empty, and
             // DumpPolylineCore then adds nothing.
@@ -306,11 +316,10 @@ namespace CadDumper
                                   weights, out controlPtTol,
                                   out fitTol);
             // Control points are joined directly, so the drawn line follows the control polygon
-            // and not the fitted curve. Unlike the other shapes, no scale or offset is applied,
-            // only rotation.
+            // and not the fitted curve.
             for (int i = 0; i < p3dControlPoints.Count; i++)
             {
-                Vertex vertex = new Vertex(p3dControlPoints[i].x, p3dControlPoints[i].y);
+                Vertex vertex = GetActualPosition(p3dControlPoints[i].x, p3dControlPoints[i].y, parentAttributes);
                 lineShape.Vertices.Add(vertex);
             }
             if (lineShape.Vertices.Count > 1)
@@ -474,10 +483,11 @@ namespace CadDumper
                     int charset, pitchAndFamilyValue;
                     odDbTextStyleTableRecord.font(ref fontFileName, out isBold, out isItalic, out charset, out pitchAndFamilyValue);
                     CadFontStyle cadFontStyle = new CadFontStyle(fontFileName, isBold, isItalic, charset, pitchAndFamilyValue);
-                    // Text is only offset by the parent position and is not scaled. The parent
-                    // position and rotation are kept so the finished glyph polygons can be turned
-                    // about that point.
-                    CadText cadText = new CadText(textString, odGePoint.x + parentAttributes.Position.x, odGePoint.y + parentAttributes.Position.y, text.height(), text.rotation(), GetColor(text, parentAttributes.Color), cadFontStyle);
+                    // The position is scaled and offset like a vertex and the height follows the y
+                    // scale. The parent position and rotation are kept so the finished glyph
+                    // polygons can be turned about that point.
+                    Vertex textPosition = GetActualPosition(odGePoint.x, odGePoint.y, parentAttributes);
+                    CadText cadText = new CadText(textString, textPosition.X, textPosition.Y, text.height() * Math.Abs(parentAttributes.Scale3D.sy), text.rotation(), GetColor(text, parentAttributes.Color), cadFontStyle);
                     cadText.ParentX = parentAttributes.Position.x;
                     cadText.ParentY = parentAttributes.Position.y;
                     cadText.ParentRotation = parentAttributes.Rotation;
@@ -518,21 +528,25 @@ namespace CadDumper
             GeoColor color = GetColor(blockReference, parentAttributes.Color);
           
             OdDbBlockTableRecord modelSpace = blockReference.blockTableRecord().openObject() as OdDbBlockTableRecord;
-            // When the insertion point coincides with the block's own origin, within 1e-5 on x and
-            // y, the offset is dropped and the block contents are placed at their stored
-            // coordinates.
-            if (Math.Abs(modelSpace.origin().x - position.x) < 1e-5 && Math.Abs(modelSpace.origin().y - position.y) < 1e-5)
-            {
-                position = new OdGePoint3d(0, 0, 0);
-            }
+            // The contents are placed about the point where the block's own (0, 0) lands: the
+            // insertion point less the block origin, scaled and turned, then taken through the
+            // parent reference as any vertex is.
+            OdGeScale3d scale = blockReference.scaleFactors();
+            double rotation = ArcToLineSegmentsHelper.RadiusToDegree(blockReference.rotation());
+            PointShape blockZero = new PointShape(position.x - modelSpace.origin().x * scale.sx, position.y - modelSpace.origin().y * scale.sy);
+            blockZero.Rotate(new PointShape(position.x, position.y), rotation);
+            blockZero = new PointShape(GetActualPosition(blockZero.X, blockZero.Y, parentAttributes));
+            blockZero.Rotate(new PointShape(parentAttributes.Position.x, parentAttributes.Position.y), parentAttributes.Rotation);
+            position = new OdGePoint3d(blockZero.X, blockZero.Y, 0);
             OdDbObjectIterator iter = modelSpace.newIterator();
             while (!iter.done())
             {
-                // Each child entity inherits this reference's position, scale, resolved colour,
-                // line weight and rotation, with rotation turned into degrees before it is stored.
+                // Each child entity inherits that position, the resolved colour and line weight, and
+                // this reference's scale and rotation (in degrees) composed with the parent's: scales
+                // multiply and rotations add, this one reversed under a mirroring parent.
                 // Nested references are reached through dumpEntity, so this recursion has no depth
                 // limit.
-                dumpEntity(iter.objectId(), new DwgDxfCadBlockReferenceAttributes(position, blockReference.scaleFactors(), color, blockReference.lineWeight(), ArcToLineSegmentsHelper.RadiusToDegree(blockReference.rotation())));
+                dumpEntity(iter.objectId(), new DwgDxfCadBlockReferenceAttributes(position, new OdGeScale3d(scale.sx * parentAttributes.Scale3D.sx, scale.sy * parentAttributes.Scale3D.sy, scale.sz * parentAttributes.Scale3D.sz), color, blockReference.lineWeight(), parentAttributes.Rotation + Math.Sign(parentAttributes.Scale3D.sx * parentAttributes.Scale3D.sy) * rotation));
                 iter.step();
             }
 
@@ -542,10 +556,10 @@ namespace CadDumper
                 OdDbAttribute odDbAttribute = attributesIterator.entity() as OdDbAttribute;
                 if (odDbAttribute != null)
                 {
-                    // Attributes get a zero offset and the default colour, so each one takes its
-                    // own colour through GetColor instead of the block's. Its position is still
-                    // rotated about the origin, which is the zero offset here.
-                    dumpText(odDbAttribute, new DwgDxfCadBlockReferenceAttributes( new OdGePoint3d(0, 0, 0), blockReference.scaleFactors(), default(GeoColor), blockReference.lineWeight(), ArcToLineSegmentsHelper.RadiusToDegree(blockReference.rotation())));
+                    // Attributes are placed and turned already in the space holding the reference,
+                    // so they get the parent's offset, scale and rotation, and the default colour,
+                    // so each one takes its own colour through GetColor instead of the block's.
+                    dumpText(odDbAttribute, new DwgDxfCadBlockReferenceAttributes(parentAttributes.Position, parentAttributes.Scale3D, default(GeoColor), blockReference.lineWeight(), parentAttributes.Rotation));
 
                 }
                 attributesIterator.step();

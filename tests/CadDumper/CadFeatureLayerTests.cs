@@ -11,7 +11,12 @@ namespace ObsaNex.Tests.CadDumper
     {
         // Groups written "code|value|code|value..."; layer RED is red with 0.50 mm lines, layer OFF is off.
         private const string Tables = "0|SECTION|2|TABLES|0|TABLE|2|LAYER|0|LAYER|2|RED|62|1|6|CONTINUOUS|370|50|0|LAYER|2|OFF|62|-3|0|ENDTAB|0|ENDSEC";
-        private const string Block = "0|SECTION|2|BLOCKS|0|BLOCK|2|B|10|0|20|0|0|LINE|8|0|62|0|10|0|20|0|11|1|21|0|0|ENDBLK|0|ENDSEC";
+        // Block B: a line (0,0)-(1,0). N, origin (1,0): B at (1,0) turned 90 degrees. S: a spline. H: a hatch seeded at (1,0).
+        // A: an arc of radius 10 from 0 to 90 degrees. P: a polyline (0,0)-(10,0) bulging below. T: a text at (1,1), height 5.
+        private const string Block = "0|SECTION|2|BLOCKS|0|BLOCK|2|B|10|0|20|0|0|LINE|8|0|62|0|10|0|20|0|11|1|21|0|0|ENDBLK"
+            + "|0|BLOCK|2|N|10|1|20|0|0|INSERT|8|0|2|B|10|1|20|0|50|90|0|ENDBLK|0|BLOCK|2|S|10|0|20|0|0|SPLINE|8|0|71|2|10|0|20|0|10|1|20|0|10|1|20|1|0|ENDBLK"
+            + "|0|BLOCK|2|H|10|0|20|0|0|HATCH|8|0|98|1|10|1|20|0|0|ENDBLK|0|BLOCK|2|A|10|0|20|0|0|ARC|8|0|10|0|20|0|40|10|50|0|51|90|0|ENDBLK"
+            + "|0|BLOCK|2|P|10|0|20|0|0|LWPOLYLINE|8|0|90|2|10|0|20|0|42|1|10|10|20|0|0|ENDBLK|0|BLOCK|2|T|10|0|20|0|0|TEXT|8|RED|10|1|20|1|40|5|1|hd|0|ENDBLK|0|ENDSEC";
 
         private static (BaseShape Shape, Style Style)[] Read(string entities) => Read(entities, out _);
 
@@ -48,6 +53,12 @@ namespace ObsaNex.Tests.CadDumper
         // Block line (0,0)-(1,0) inserted at (100,100), scale 2, turned 90 degrees.
         [InlineData("0|INSERT|8|0|2|B|10|100|20|100|41|2|42|2|50|90", 2, 100, 100, 100, 102)]
         [InlineData("0|POLYLINE|8|0|66|1|70|8|0|VERTEX|8|0|10|1|20|2|30|3|0|VERTEX|8|0|10|4|20|6|30|3|0|SEQEND", 2, 1, 2, 4, 6)]
+        // N at (100,100), scale 2, turned 90 degrees: B's line lands at (98,100)-(100,100).
+        [InlineData("0|INSERT|8|0|2|N|10|100|20|100|41|2|42|2|50|90", 2, 98, 100, 100, 100)]
+        [InlineData("0|INSERT|8|0|2|S|10|100|20|100|41|2|42|2", 3, 100, 100, 102, 102)]
+        // A and P mirrored (x scale -1): the arc and the half circle stay on their side of the x axis.
+        [InlineData("0|INSERT|8|0|2|A|10|0|20|0|41|-1", 19, -10, 0, 0, 10)]
+        [InlineData("0|INSERT|8|0|2|P|10|0|20|0|41|-1", 37, -10, -5, 0, 0)]
         public void Lines_arcs_and_blocks_come_out_as_lines(string entity, int vertices, double minX, double minY, double maxX, double maxY)
         {
             var line = Assert.IsType<LineShape>(Read(entity).Single().Shape);
@@ -95,6 +106,24 @@ namespace ObsaNex.Tests.CadDumper
             Assert.InRange(box.LowerRightPoint.Y, 19.7, 20);
             Assert.InRange(box.UpperLeftPoint.Y, 30, 30.5);
             Assert.Equal(new GeoColor(255, 0, 0), ((AreaStyle)text.Style).FillSolidBrush.Color);
+        }
+
+        [Theory]
+        // An attribute of a block turned 90 degrees, already where the drawing shows it; T at (100,100) scaled 2.
+        [InlineData("0|INSERT|8|0|66|1|2|B|10|100|20|100|50|90|0|ATTRIB|8|RED|10|50|20|20|40|10|1|hd|2|TAG|0|SEQEND", 50, 20)]
+        [InlineData("0|INSERT|8|0|2|T|10|100|20|100|41|2|42|2", 102, 102)]
+        public void Texts_of_blocks_land_where_the_block_puts_them(string entities, double x, double y)
+        {
+            RectangleShape box = Read(entities).Single(f => f.Shape is MultipolygonShape).Shape.GetBoundingBox();
+            Assert.InRange(box.UpperLeftPoint.X, x, x + 2);
+            Assert.InRange(box.LowerRightPoint.Y, y - 0.3, y);
+            Assert.InRange(box.UpperLeftPoint.Y, y + 10, y + 10.5);
+        }
+
+        [Fact]
+        public void A_hatch_seed_turns_with_its_block()
+        {
+            AssertBox(Read("0|INSERT|8|0|2|H|10|100|20|100|50|90").Single().Shape, 100, 101, 100, 101);
         }
 
         [Fact]
