@@ -97,14 +97,10 @@ namespace ObsaNex.Tests.Windows
                     File.WriteAllText(file, string.Join("\n", "0|SECTION|2|ENTITIES|0|LINE|8|0|10|650000|20|6860000|11|651000|21|6861000|0|ENDSEC|0|EOF".Split('|')) + "\n");
                     break;
                 case ".tif":
-                    using (var bmp = new Bitmap(20, 10))
-                        bmp.Save(file, ImageFormat.Tiff);
-                    File.WriteAllText(Path.ChangeExtension(file, ".tfw"), "50\n0\n0\n-100\n650025\n6860950\n");
-                    break;
                 case ".jpg":
                     using (var bmp = new Bitmap(20, 10))
-                        bmp.Save(file, ImageFormat.Jpeg);
-                    File.WriteAllText(Path.ChangeExtension(file, ".jgw"), "50\n0\n0\n-100\n650025\n6860950\n");
+                        bmp.Save(file, ext == ".tif" ? ImageFormat.Tiff : ImageFormat.Jpeg);
+                    File.WriteAllText(Path.ChangeExtension(file, ext == ".tif" ? ".tfw" : ".jgw"), "50\n0\n0\n-100\n650025\n6860950\n");
                     break;
                 case ".agi":
                     var agi = new AgiDocument { fileName = file };
